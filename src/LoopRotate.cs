@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class LoopRotate : MonoBehaviour {
+
+
+	// Use this for initialization
+	void Start() 
+	{
+		gameObject.transform.Rotate(new Vector3(0,0,0));
+		// Spins to -1080 degrees (three turns) at 45 degrees per second, then restarts. One pass
+		// takes 24 s.
+		iTween.RotateTo (gameObject, iTween.Hash("z",-1080f, "loopType",iTween.LoopType.loop,"speed",45f, "easeType", iTween.EaseType.linear));
+	} 
+	
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

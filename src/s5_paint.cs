@@ -91,10 +91,10 @@ public class s5_paint : MonoBehaviour {
 
 		
 		for(int i=1; i<5; i++){
-			// The first round adds ScaleBtn23. Later rounds resume the tweens that tap() paused,
+			// The first round adds ScaleBtnEffect. Later rounds resume the tweens that tap() paused,
 			// so no second component is added.
-			if(GameObject.Find("tap"+i).GetComponent<ScaleBtn23>()==null){
-				GameObject.Find("tap"+i).AddComponent<ScaleBtn23>();
+			if(GameObject.Find("tap"+i).GetComponent<ScaleBtnEffect>()==null){
+				GameObject.Find("tap"+i).AddComponent<ScaleBtnEffect>();
 			}else{
 				iTween.Resume(GameObject.Find("tap"+i));
 			}

@@ -18,10 +18,12 @@ public class EffectTests : Play
 
 	/// <summary>
 	/// Each effect is added to the cutting level's Arrow, which nothing else moves. After that many
-	/// seconds the probe reads the last value, and on the way it reached at least the peak.
+	/// seconds the probe reads the last value (unless NaN), and on the way it reached at least the
+	/// peak. BlinkEffect's times are random: dark for 1 to 3 s, then lit.
 	/// </summary>
 	[Theory]
-	[InlineData("BlinkEffect", "alpha", 4f, 0f, 1f)]
+	[InlineData("BlinkEffect", "alpha", 0.9f, 0f, 0f)]
+	[InlineData("BlinkEffect", "alpha", 3.05f, float.NaN, 1f)]
 	[InlineData("LeftArrowEffect", "x", 1f, -3.547102f, -3.347102f)]
 	[InlineData("DownArrowEffect", "y", 1f, 1.259103f, 1.459103f)]
 	[InlineData("LoopRotate", "angle", 2f, 270f, 0f)]
@@ -41,7 +43,8 @@ public class EffectTests : Play
 			Engine.Frame();
 			highest = System.Math.Max(highest, Probe(arrow, probe));
 		}
-		Assert.Equal(last, Probe(arrow, probe), 0.01f);
+		if (!float.IsNaN(last))
+			Assert.Equal(last, Probe(arrow, probe), 0.01f);
 		Assert.True(highest >= peak - 0.001f, effect + " peaked at " + highest);
 	}
 }

@@ -24,13 +24,11 @@ public static class Host
 		string[] words = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0)
 			return;
-		int level = Application.loadedLevel;
 		switch (words[0])
 		{
 			case "level":
 				Engine.Load(int.Parse(words[1]));
 				Engine.Frame();
-				level = -1;
 				break;
 			case "click":
 				Click(words[1], words[2], words.Length > 3 ? int.Parse(words[3]) : (object)null);
@@ -52,8 +50,6 @@ public static class Host
 				Console.WriteLine("unknown command: " + words[0]);
 				break;
 		}
-		if (Application.loadedLevel != level)
-			Console.WriteLine("level " + Application.loadedLevel + " loaded");
 	}
 
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
@@ -131,7 +127,7 @@ public static class Host
 	}
 
 	/// <summary>One line of the object's state, as the scripts left it.</summary>
-	public static string Show(string name)
+	static string Show(string name)
 	{
 		var shown = Engine.FindAny(name);
 		if (shown == null)

@@ -345,6 +345,7 @@ namespace UnityEngine
 			contacts.Clear();
 			Application.loadedLevel = index;
 			levels[index]();
+			Debug.Log("level " + index + " loaded");
 		}
 
 		/// <summary>Starts, updates, resumes coroutines, moves falling bodies, then destroys and swaps levels.</summary>

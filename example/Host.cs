@@ -74,10 +74,12 @@ public static class Host
 		Engine.Frame();
 	}
 
-	/// <summary>A press on the object, a drag through each point, a frame each, and a release.</summary>
+	/// <summary>A press at the object's position, a drag through each point, a frame each, and a release.</summary>
 	static void Drag(string name, float[] points)
 	{
 		var held = GameObject.Find(name);
+		if (held != null)
+			Input.mousePosition = new Vector3(held.transform.position.x, held.transform.position.y, 0);
 		if (held == null || !Mouse(held, "OnMouseDown"))
 		{
 			Console.WriteLine(name + (held == null ? ": not found" : " has no collider"));
@@ -95,13 +97,11 @@ public static class Host
 		Console.WriteLine("drag " + name + " released at " + Vector(held.transform.position));
 	}
 
-	/// <summary>Only an object with a collider gets mouse events; the press is at its position.</summary>
+	/// <summary>Only an object with a collider gets mouse events.</summary>
 	static bool Mouse(GameObject target, string message)
 	{
 		if (target.GetComponent<BoxCollider>() == null && target.GetComponent<CircleCollider2D>() == null)
 			return false;
-		if (message == "OnMouseDown")
-			Input.mousePosition = new Vector3(target.transform.position.x, target.transform.position.y, 0);
 		Engine.Send(target, message, null);
 		return true;
 	}

@@ -61,9 +61,11 @@ public static class Levels
 		}
 	}
 
-	static void Camera(string name = "Main Camera")
+	static GameObject Camera(string name = "Main Camera")
 	{
-		Place(name, 0, 0).AddComponent<Camera>();
+		var placed = Place(name, 0, 0);
+		placed.AddComponent<Camera>();
+		return placed;
 	}
 
 	static void Menu()
@@ -213,8 +215,7 @@ public static class Levels
 	/// <summary>The buttons ride with the camera that s8_final pans.</summary>
 	static void Final()
 	{
-		Camera("tk2dCamera");
-		var camera = GameObject.Find("tk2dCamera");
+		var camera = Camera("tk2dCamera");
 		Button("replay", -8, 1, camera);
 		Button("rate", -8, 0, camera);
 		Button("home", -8, -1, camera);

@@ -21,6 +21,8 @@ public class iTween : MonoBehaviour
 	float[] distances;
 	float time, delay, elapsed;
 	bool paused, stopped;
+	EaseType ease;
+	LoopType loop;
 
 	/// <summary>Key/value pairs; keys are matched without regard to case.</summary>
 	public static Hashtable Hash(params object[] pairs)
@@ -52,6 +54,8 @@ public class iTween : MonoBehaviour
 		added.kind = kind;
 		added.args = args;
 		added.delay = Number("delay", 0, args);
+		added.ease = args.Contains("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
+		added.loop = args.Contains("looptype") ? (LoopType)args["looptype"] : LoopType.none;
 	}
 
 	static float Number(string key, float fallback, Hashtable args) { return args.Contains(key) ? Convert.ToSingle(args[key]) : fallback; }
@@ -119,9 +123,8 @@ public class iTween : MonoBehaviour
 			Begin();
 		elapsed += Engine.deltaTime;
 		float cycle = time > 0 ? elapsed / time : 1;
-		var loop = args.Contains("looptype") ? (LoopType)args["looptype"] : LoopType.none;
 		float part = loop == LoopType.none ? Math.Min(cycle, 1) : loop == LoopType.loop ? cycle % 1 : 1 - Math.Abs(cycle % 2 - 1);
-		Current = Along(Ease(args.Contains("easetype") ? (EaseType)args["easetype"] : EaseType.linear, part));
+		Current = Along(Ease(ease, part));
 		if (loop != LoopType.none || cycle < 1)
 			return;
 		End();

@@ -13,6 +13,8 @@ public class Pieces : MonoBehaviour {
 	Vector3 rest;
 
 	void Start () {
+		// The stage flags live in GameManager and outlive a level load, so each new round starts uncut.
+		GameManager.Instance.treeP1 = GameManager.Instance.treeP2 = GameManager.Instance.treeP3 = false;
 		rest = GameObject.Find("Cutters").transform.localPosition;
 	}
 

@@ -38,11 +38,7 @@ public class MenuTests : Play
 
 public class CuttingTests : Play
 {
-	public CuttingTests()
-	{
-		GameManager.Instance.treeP1 = GameManager.Instance.treeP2 = GameManager.Instance.treeP3 = false;
-		Run("level 1");
-	}
+	public CuttingTests() { Run("level 1"); }
 
 	[Fact]
 	public void CutterDroppedInItsBoxCutsAcrossAndTheCutItemShows()
@@ -69,6 +65,8 @@ public class CuttingTests : Play
 			Assert.Equal(stage < 3 ? -3.547102f : -4.147947f, At("Cutters").x, 3);
 			Assert.Equal(stage < 3 ? 0f : 332.38f, Get("Cutters").transform.rotation.eulerAngles.z, 2);
 		}
+		Run("level 6", "click replay replay", "drag Cutters -2.6 -1.4");
+		Assert.Equal("WoodPiece 1", Sprite("WoodPiece").spriteName);
 	}
 
 	[Fact]

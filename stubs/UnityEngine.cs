@@ -273,8 +273,8 @@ namespace UnityEngine
 		bool playing;
 		double startTime;
 		public bool loop;
-		/// <summary>Set by the host; there are no clips here.</summary>
-		public float clipLength = 1;
+		/// <summary>There are no clips here; each sound lasts a second.</summary>
+		const float clipLength = 1;
 
 		/// <summary>Plays for the clip's length, or until stopped when it loops.</summary>
 		public bool isPlaying { get { return playing && (loop || Engine.time - startTime < clipLength); } }

@@ -78,11 +78,15 @@ public static class Host
 	static void Drag(string name, float[] points)
 	{
 		var held = GameObject.Find(name);
-		if (held != null)
-			Input.mousePosition = new Vector3(held.transform.position.x, held.transform.position.y, 0);
-		if (held == null || !Mouse(held, "OnMouseDown"))
+		if (held == null)
 		{
-			Console.WriteLine(name + (held == null ? ": not found" : " has no collider"));
+			Console.WriteLine(name + ": not found");
+			return;
+		}
+		Input.mousePosition = new Vector3(held.transform.position.x, held.transform.position.y, 0);
+		if (!Mouse(held, "OnMouseDown"))
+		{
+			Console.WriteLine(name + " has no collider");
 			return;
 		}
 		Engine.Frame();

@@ -235,9 +235,9 @@ public class Drag : MonoBehaviour {
 	void OnMouseUp() {
 		// The cursor is shown again on every release.
 		Cursor.visible = true;
-		// This block only runs when the loaded level index is 99. It resets the cutter's sprite
-		// order, tween, rotation and sound, then returns it to its start.
-		if(Application.loadedLevel == 99)
+		// The level of the Cutter's stages in OnMouseDrag. It resets the cutter's sprite order,
+		// tween, rotation and sound, then returns it to its start.
+		if(Application.loadedLevel == 22)
 		{
 			if (transform.name == "Cutter" && !GameManager.Instance.tree1){
 				GameObject.Find("Cutter").GetComponent<tk2dSprite>().SortingOrder=10;
@@ -265,7 +265,8 @@ public class Drag : MonoBehaviour {
 		{
 			if (transform.name == "Cutters" && !GameManager.Instance.treeP1){
 				GameObject.Find("Cutters").GetComponent<tk2dSprite>().SortingOrder=10;
-				iTween.Stop (GameObject.Find("Cutters"));
+				iTween.Stop (GameObject.Find("Blade"));
+				GameObject.Find("CutterSound").GetComponent<AudioSource>().Stop();
 				// Moves the hint arrow back to point at the resting tool. On press it points at
 				// the cut spot instead.
 				GameObject.Find("WoodPiece").GetComponent<Pieces>().downArrow(-3.547102f,1.259103f);
@@ -273,13 +274,15 @@ public class Drag : MonoBehaviour {
 			}
 			if (transform.name == "Cutters" && GameManager.Instance.treeP1 && !GameManager.Instance.treeP2){
 				GameObject.Find("Cutters").GetComponent<tk2dSprite>().SortingOrder=10;
-				iTween.Stop (GameObject.Find("Cutters"));
+				iTween.Stop (GameObject.Find("Blade"));
+				GameObject.Find("CutterSound").GetComponent<AudioSource>().Stop();
 				GameObject.Find("WoodPiece").GetComponent<Pieces>().downArrow(-3.547102f,1.259103f);
 				gameObject.transform.localPosition = obj;
 			}
 			if (transform.name == "Cutters" && GameManager.Instance.treeP1 && GameManager.Instance.treeP2 && !GameManager.Instance.treeP3){
 				GameObject.Find("Cutters").GetComponent<tk2dSprite>().SortingOrder=10;
-				iTween.Stop (GameObject.Find("Cutters"));
+				iTween.Stop (GameObject.Find("Blade"));
+				GameObject.Find("CutterSound").GetComponent<AudioSource>().Stop();
 				GameObject.Find("WoodPiece").GetComponent<Pieces>().downArrow(-3.547102f,1.259103f);
 				gameObject.transform.localPosition = obj;
 			}

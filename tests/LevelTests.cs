@@ -81,6 +81,10 @@ public class CuttingTests : Play
 	public void AReleaseOutsideTheBoxBringsTheCuttersBack()
 	{
 		Run("drag Cutters -1 0");
+		Assert.False(Get("CutterSound").GetComponent<AudioSource>().isPlaying);
+		float blade = Get("Blade").transform.rotation.eulerAngles.z;
+		Run("wait 0.5");
+		Assert.Equal(blade, Get("Blade").transform.rotation.eulerAngles.z);
 		Assert.Equal(-3.547102f, At("Cutters").x, 3);
 		Assert.Equal(1.259103f, At("Arrow").y, 3);
 		Assert.Equal(10, Sprite("Cutters").SortingOrder);

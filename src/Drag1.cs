@@ -52,15 +52,15 @@ public class Drag1 : MonoBehaviour
             myPosition = transform.position;
             flag = 1;
         }
-        if (gameObject.transform.name == "brush") //Start place1
+        if (gameObject.transform.name == "brush")
         {
             GameObject.Find("brush").GetComponent<tk2dSpriteAnimator>().Play();
              iTween.Pause(GameObject.Find("brush"));
-        } //End place1
+        }
 
-        if (gameObject.transform.tag == "hammer") //Start place2
+        if (gameObject.transform.tag == "hammer")
         {
-         } //End place2
+         }
 
         // The basket pauses the "outer" tween while held and resumes it on release.
         if (gameObject.transform.name == "basket")
@@ -87,7 +87,7 @@ public class Drag1 : MonoBehaviour
 
         // The cutter fires once it enters the fixed box -2.9 < x < -2 and -2.4 < y < -1.3.
         // Removing this script stops further triggers, but the collider stays.
-        if (gameObject.transform.name == "cutter")//start cut1
+        if (gameObject.transform.name == "cutter")
         {
             if (gameObject.transform.position.x >-2.9f)
             {
@@ -106,11 +106,11 @@ public class Drag1 : MonoBehaviour
                     }
                 }
             }
-        }//end cut1
+        }
 
         // The glue target box is lopsided around part7: it runs 1.3 units below and left of the
         // part and 2.3 units above and right.
-        if (gameObject.transform.tag == "glue") //start glue1
+        if (gameObject.transform.tag == "glue")
         {
             if (gameObject.transform.position.x >  GameObject.Find("part7").transform.position.x - 1.3f)
             {
@@ -130,10 +130,10 @@ public class Drag1 : MonoBehaviour
                     }
                 }
             }
-        } // end glue1
+        }
 
             // hammer2 hits when within 2.3 units of pivot91 on both axes, a square 4.6 units wide.
-            if (gameObject.transform.tag == "hammer2") //start ham2
+            if (gameObject.transform.tag == "hammer2")
             {
                 if (gameObject.transform.position.x >  GameObject.Find("pivot91").transform.position.x - 2.3f)
                 {
@@ -151,7 +151,7 @@ public class Drag1 : MonoBehaviour
                         }
                     }
                 }
-            } // end ham2.
+            }
 
        if (gameObject.transform.tag == "hammer3") {
 
@@ -412,11 +412,11 @@ public class Drag1 : MonoBehaviour
         }
 
         // This reverses OnMouseDown: the brush tween resumes and the sprite animation stops.
-        if (gameObject.transform.name == "brush") //Start place1
+        if (gameObject.transform.name == "brush")
         {
             iTween.Resume(GameObject.Find("brush"));
             GameObject.Find("brush").GetComponent<tk2dSpriteAnimator>().Stop();
-        } //End place1
+        }
 
         if (ActionUpEvent != null)
             ActionUpEvent();

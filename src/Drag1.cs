@@ -161,12 +161,12 @@ public class Drag1 : MonoBehaviour
 				if ( GameObject.Find("pivot").transform.position.y >  GameObject.Find("nail101").transform.position.y - 0.3f) {
 					if ( GameObject.Find("pivot").transform.position.x <  GameObject.Find("nail101").transform.position.x + 0.3f) {
 						if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail101").transform.position.y + 0.3f &&
-						   s3_build.array2[0]==true) {
+						   s3_build.step2Nails[0]==true) {
 
 
                               // The slot is cleared before function_pos1, so the same nail cannot
                               // be struck again on a later drag.
-                              s3_build.array2[0] = false;
+                              s3_build.step2Nails[0] = false;
 							function_pos1( GameObject.Find("nail101"));
 
 							Destroy (gameObject.GetComponent<Drag1> ());
@@ -184,11 +184,11 @@ public class Drag1 : MonoBehaviour
                     if (GameObject.Find("pivot").transform.position.x < GameObject.Find("nail102").transform.position.x + 0.3f)
                     {
                         if (GameObject.Find("pivot").transform.position.y < GameObject.Find("nail102").transform.position.y + 0.3f &&
-                           s3_build.array2[1] == true)
+                           s3_build.step2Nails[1] == true)
                         {
 
 
-                            s3_build.array2[1] = false;
+                            s3_build.step2Nails[1] = false;
                             function_pos1(GameObject.Find("nail102"));
 
                             Destroy(gameObject.GetComponent<Drag1>());
@@ -198,8 +198,8 @@ public class Drag1 : MonoBehaviour
                 }
             }
         }
-        // Each nail has its own flag, nail1..nail5 mapping to array[0]..array[4]. Only nails whose
-        // flag is true can be hit.
+        // Each nail has its own flag, nail1..nail5 mapping to step1Nails[0]..step1Nails[4]. Only
+        // nails whose flag is true can be hit.
         if (gameObject.transform.tag == "hammer")
         {
 
@@ -207,10 +207,10 @@ public class Drag1 : MonoBehaviour
 				if ( GameObject.Find("pivot").transform.position.y >  GameObject.Find("nail1").transform.position.y - 0.3f) {
 					if ( GameObject.Find("pivot").transform.position.x <  GameObject.Find("nail1").transform.position.x + 0.3f) {
 						if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail1").transform.position.y + 0.3f &&
-						   s3_build.array[0]==true) {
+						   s3_build.step1Nails[0]==true) {
 
 
-						s3_build.array [0] = false;
+						s3_build.step1Nails [0] = false;
 							function_pos1( GameObject.Find("nail1"));
 
 							Destroy (gameObject.GetComponent<Drag1> ());
@@ -225,8 +225,8 @@ public class Drag1 : MonoBehaviour
 				if ( GameObject.Find("pivot").transform.position.y >  GameObject.Find("nail2").transform.position.y - 0.3f) {
 					if ( GameObject.Find("pivot").transform.position.x <  GameObject.Find("nail2").transform.position.x + 0.3f) {
 						if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail2").transform.position.y + 0.3f &&
-						   s3_build.array[1]==true) {
-						s3_build.array [1] = false;
+						   s3_build.step1Nails[1]==true) {
+						s3_build.step1Nails [1] = false;
 						function_pos1( GameObject.Find("nail2"));
 							
 
@@ -241,9 +241,9 @@ public class Drag1 : MonoBehaviour
 				if ( GameObject.Find("pivot").transform.position.y >  GameObject.Find("nail3").transform.position.y - 0.3f) {
 					if ( GameObject.Find("pivot").transform.position.x <  GameObject.Find("nail3").transform.position.x + 0.3f) {
 						if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail3").transform.position.y + 0.3f &&
-						   s3_build.array[2]==true) {
+						   s3_build.step1Nails[2]==true) {
 
-						s3_build.array [2] = false;
+						s3_build.step1Nails [2] = false;
 						function_pos1( GameObject.Find("nail3"));
 
 							Destroy (gameObject.GetComponent<Drag1> ());
@@ -256,9 +256,9 @@ public class Drag1 : MonoBehaviour
 				if ( GameObject.Find("pivot").transform.position.y >  GameObject.Find("nail4").transform.position.y - 0.3f) {
 					if ( GameObject.Find("pivot").transform.position.x <  GameObject.Find("nail4").transform.position.x + 0.3f) {
 						if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail4").transform.position.y + 0.3f &&
-						   s3_build.array[3]==true) {
+						   s3_build.step1Nails[3]==true) {
 
-						s3_build.array [3] = false;
+						s3_build.step1Nails [3] = false;
 						function_pos1( GameObject.Find("nail4"));
 
 							Destroy (gameObject.GetComponent<Drag1> ());
@@ -271,9 +271,9 @@ public class Drag1 : MonoBehaviour
 				if ( GameObject.Find("pivot").transform.position.y >  GameObject.Find("nail5").transform.position.y - 0.3f) {
 					if ( GameObject.Find("pivot").transform.position.x <  GameObject.Find("nail5").transform.position.x + 0.3f) {
 						if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail5").transform.position.y + 0.3f &&
-						   s3_build.array[4]==true) {
+						   s3_build.step1Nails[4]==true) {
 
-						s3_build.array [4] = false;
+						s3_build.step1Nails [4] = false;
 						function_pos1( GameObject.Find("nail5"));
 
 							Destroy (gameObject.GetComponent<Drag1> ());
@@ -285,15 +285,15 @@ public class Drag1 : MonoBehaviour
 		}
         if (gameObject.transform.tag == "hammer4") {
 
-			// Looks for nail121..nail123 and maps i to array3[i-1], so array3 needs at least 3
-			// entries.
+			// Looks for nail121..nail123 and maps i to step3Nails[i-1], so step3Nails needs at
+			// least 3 entries.
 			for (int i = 1; i < 4; i++) {
 				if ( GameObject.Find("pivot").transform.position.x >  GameObject.Find("nail12" + i).transform.position.x - 0.3f) {
 					if ( GameObject.Find("pivot").transform.position.y >  GameObject.Find("nail12" + i).transform.position.y - 0.3f) {
 						if ( GameObject.Find("pivot").transform.position.x <  GameObject.Find("nail12" + i).transform.position.x + 0.3f) {
-							if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail12" + i).transform.position.y + 0.3f && s3_build.array3[i-1]==true) {
+							if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail12" + i).transform.position.y + 0.3f && s3_build.step3Nails[i-1]==true) {
 								
-								s3_build.array3 [i-1] = false;
+								s3_build.step3Nails [i-1] = false;
 								function_pos1(GameObject.Find("nail12" + i));
 
 								Destroy (gameObject.GetComponent<Drag1> ());
@@ -307,14 +307,14 @@ public class Drag1 : MonoBehaviour
 
             if (gameObject.transform.tag == "hammer5") {
 
-			// Looks for nail161 and nail162, mapped to array4[0] and array4[1].
+			// Looks for nail161 and nail162, mapped to step4Nails[0] and step4Nails[1].
 			for (int i = 1; i < 3; i++) {
 				if ( GameObject.Find("pivot").transform.position.x >  GameObject.Find("nail16" + i).transform.position.x - 0.3f) {
 					if ( GameObject.Find("pivot").transform.position.y >  GameObject.Find("nail16" + i).transform.position.y - 0.3f) {
 						if ( GameObject.Find("pivot").transform.position.x <  GameObject.Find("nail16" + i).transform.position.x + 0.3f) {
-							if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail16" + i).transform.position.y + 0.3f && s3_build.array4[i-1]==true) {
+							if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail16" + i).transform.position.y + 0.3f && s3_build.step4Nails[i-1]==true) {
 								
-								s3_build.array4 [i-1] = false;
+								s3_build.step4Nails [i-1] = false;
 								function_pos1(GameObject.Find("nail16" + i));
 
 								Destroy (gameObject.GetComponent<Drag1> ());

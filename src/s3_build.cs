@@ -4,13 +4,14 @@ using UnityEngine.UI;
 
 public class s3_build : MonoBehaviour {
    /// <summary>
-   /// These flags are static, so they outlive a scene reload; Start sets every one back to true. A
-   /// stage counts as finished only when every flag of its array is false.
+   /// One flag per nail of each step, true until that nail is hit. These flags are static, so they
+   /// outlive a scene reload; Start sets every one back to true. A step counts as finished only
+   /// when every flag of its array is false.
    /// </summary>
-   public static bool[] array = new bool[5];
-   public static bool[] array2 = new bool[2];
-   public static bool[] array3 = new bool[3];
-   public static bool[] array4 = new bool[2];
+   public static bool[] step1Nails = new bool[5];
+   public static bool[] step2Nails = new bool[2];
+   public static bool[] step3Nails = new bool[3];
+   public static bool[] step4Nails = new bool[2];
    bool next1;
    int step=1;
    bool st=true;
@@ -41,16 +42,16 @@ public class s3_build : MonoBehaviour {
      hand.SetActive(false);
      GameObject.Find("tool1").tag="hammer";
       for(int i=0; i<5; i++){
-	 array[i]=true;
+	 step1Nails[i]=true;
       }
       for(int i=0; i<2; i++){
-	 array2[i]=true;
-	 array3[i]=true;
-	 array4[i]=true;
+	 step2Nails[i]=true;
+	 step3Nails[i]=true;
+	 step4Nails[i]=true;
       }
-      // array3 has three entries but the shared loop above stops at index 2, so the last entry is
-      // set here.
-      array3[2]=true;
+      // step3Nails has three entries but the shared loop above stops at index 2, so the last entry
+      // is set here.
+      step3Nails[2]=true;
       TsAdsManager.ShowUnityAd();
    } 
    
@@ -164,11 +165,11 @@ public class s3_build : MonoBehaviour {
       iTween.ScaleTo(nail, iTween.Hash("x",.6f,"y",.6f, "time", .1f, "easetype",iTween.EaseType.spring));
       yield return new WaitForSeconds(.2f);
       iTween.Stop(GameObject.Find("tool1"));
-      // next1 stays true only if all five array flags are false.
+      // next1 stays true only if all five step1Nails flags are false.
       next1=true;
       for(int i=0; i<5; i++)
       {
-         if(array[i]){
+         if(step1Nails[i]){
 	    next1=false;
 	 }
       }
@@ -188,7 +189,7 @@ public class s3_build : MonoBehaviour {
 	 step=2;
 	 iTween.MoveTo(GameObject.Find("glue"), iTween.Hash("x",3.4f, "y",1.8f, "isLocal",true, "time", .9f, "delay", .6f, "easetype",iTween.EaseType.spring, "oncomplete", "glue_drag", "oncompletetarget", this.gameObject));
       }
-      else if(!array2[0] && !array2[1] && step==2)
+      else if(!step2Nails[0] && !step2Nails[1] && step==2)
       { 
 	 GameObject.Find("TaskParticle").GetComponent<ParticleSystem>().Play();
 	 GameObject.Find("TaskSound").GetComponent<AudioSource>().Play();
@@ -212,7 +213,7 @@ public class s3_build : MonoBehaviour {
 	 // hammer4, hammer5.
 	 GameObject.Find("tool1").tag="hammer4";
       }
-      else if(!array3[0] && !array3[1] && !array3[2] && step==3)
+      else if(!step3Nails[0] && !step3Nails[1] && !step3Nails[2] && step==3)
       {
 	 GameObject.Find("TaskParticle").GetComponent<ParticleSystem>().Play();
 	 GameObject.Find("TaskSound").GetComponent<AudioSource>().Play();
@@ -221,7 +222,7 @@ public class s3_build : MonoBehaviour {
 	 iTween.MoveTo(GameObject.Find("part14"), iTween.Hash("x",0, "isLocal",true, "time", 1f, "delay", .5f, "easetype",iTween.EaseType.spring, "oncomplete", "hammer_pos", "oncompletetarget", this.gameObject));  
 	 GameObject.Find("tool1").tag="hammer5";
       }
-      else if(!array4[0] && !array4[1] && step==4)
+      else if(!step4Nails[0] && !step4Nails[1] && step==4)
       { 
 	 drill_func1();
 	 GameObject.Find("TaskParticle").GetComponent<ParticleSystem>().Play();

@@ -191,10 +191,10 @@ public class BuildingTests : Play
 		Run("drag tool1 -5 -3");
 		Assert.Equal(4.06f, At("tool1").x, 2);
 		Assert.Equal(1.8f, At("tool1").y, 2);
-		Assert.True(s3_build.array[0]);
+		Assert.True(s3_build.step1Nails[0]);
 		Hammer(firstNails[0]);
 		Assert.Equal(0.6f, Get("nail1").transform.localScale.x, 3);
-		Assert.False(s3_build.array[0]);
+		Assert.False(s3_build.step1Nails[0]);
 	}
 }
 

@@ -124,7 +124,7 @@ public static class Levels
 
 	/// <summary>
 	/// The board's parts arrive at x 0, y 0; later parts carry their nails. The hammer's head
-	/// (pivot) sits where Drag1's function_pos1 puts it: tool1 at (103, -166) in pivot's space.
+	/// (pivot) sits where Drag1's place_hammer puts it: tool1 at (103, -166) in pivot's space.
 	/// </summary>
 	static void Building()
 	{

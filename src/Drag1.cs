@@ -164,10 +164,10 @@ public class Drag1 : MonoBehaviour
 						   s3_build.step2Nails[0]==true) {
 
 
-                              // The slot is cleared before function_pos1, so the same nail cannot
+                              // The slot is cleared before place_hammer, so the same nail cannot
                               // be struck again on a later drag.
                               s3_build.step2Nails[0] = false;
-							function_pos1( GameObject.Find("nail101"));
+							place_hammer( GameObject.Find("nail101"));
 
 							Destroy (gameObject.GetComponent<Drag1> ());
 							Destroy (gameObject.GetComponent<BoxCollider> ());
@@ -189,7 +189,7 @@ public class Drag1 : MonoBehaviour
 
 
                             s3_build.step2Nails[1] = false;
-                            function_pos1(GameObject.Find("nail102"));
+                            place_hammer(GameObject.Find("nail102"));
 
                             Destroy(gameObject.GetComponent<Drag1>());
                             Destroy(gameObject.GetComponent<BoxCollider>());
@@ -211,7 +211,7 @@ public class Drag1 : MonoBehaviour
 
 
 						s3_build.step1Nails [0] = false;
-							function_pos1( GameObject.Find("nail1"));
+							place_hammer( GameObject.Find("nail1"));
 
 							Destroy (gameObject.GetComponent<Drag1> ());
 							Destroy (gameObject.GetComponent<BoxCollider> ());
@@ -227,7 +227,7 @@ public class Drag1 : MonoBehaviour
 						if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail2").transform.position.y + 0.3f &&
 						   s3_build.step1Nails[1]==true) {
 						s3_build.step1Nails [1] = false;
-						function_pos1( GameObject.Find("nail2"));
+						place_hammer( GameObject.Find("nail2"));
 							
 
 							Destroy (gameObject.GetComponent<Drag1> ());
@@ -244,7 +244,7 @@ public class Drag1 : MonoBehaviour
 						   s3_build.step1Nails[2]==true) {
 
 						s3_build.step1Nails [2] = false;
-						function_pos1( GameObject.Find("nail3"));
+						place_hammer( GameObject.Find("nail3"));
 
 							Destroy (gameObject.GetComponent<Drag1> ());
 							Destroy (gameObject.GetComponent<BoxCollider> ());
@@ -259,7 +259,7 @@ public class Drag1 : MonoBehaviour
 						   s3_build.step1Nails[3]==true) {
 
 						s3_build.step1Nails [3] = false;
-						function_pos1( GameObject.Find("nail4"));
+						place_hammer( GameObject.Find("nail4"));
 
 							Destroy (gameObject.GetComponent<Drag1> ());
 							Destroy (gameObject.GetComponent<BoxCollider> ());
@@ -274,7 +274,7 @@ public class Drag1 : MonoBehaviour
 						   s3_build.step1Nails[4]==true) {
 
 						s3_build.step1Nails [4] = false;
-						function_pos1( GameObject.Find("nail5"));
+						place_hammer( GameObject.Find("nail5"));
 
 							Destroy (gameObject.GetComponent<Drag1> ());
 							Destroy (gameObject.GetComponent<BoxCollider> ());
@@ -294,7 +294,7 @@ public class Drag1 : MonoBehaviour
 							if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail12" + i).transform.position.y + 0.3f && s3_build.step3Nails[i-1]==true) {
 								
 								s3_build.step3Nails [i-1] = false;
-								function_pos1(GameObject.Find("nail12" + i));
+								place_hammer(GameObject.Find("nail12" + i));
 
 								Destroy (gameObject.GetComponent<Drag1> ());
 								Destroy (gameObject.GetComponent<BoxCollider> ());
@@ -315,7 +315,7 @@ public class Drag1 : MonoBehaviour
 							if ( GameObject.Find("pivot").transform.position.y <  GameObject.Find("nail16" + i).transform.position.y + 0.3f && s3_build.step4Nails[i-1]==true) {
 								
 								s3_build.step4Nails [i-1] = false;
-								function_pos1(GameObject.Find("nail16" + i));
+								place_hammer(GameObject.Find("nail16" + i));
 
 								Destroy (gameObject.GetComponent<Drag1> ());
 								Destroy (gameObject.GetComponent<BoxCollider> ());
@@ -426,12 +426,12 @@ public class Drag1 : MonoBehaviour
     /// Places pivot on the struck nail, then moves tool1 to a fixed offset (103, -166) from the
     /// pivot. Finally it swaps the parenting so pivot is a child of tool1 again.
     /// </summary>
-    void function_pos1(GameObject temp)
+    void place_hammer(GameObject nail)
     {
 
         // pivot must be detached from tool1 first; otherwise moving pivot would also move tool1.
         GameObject.Find("pivot").transform.parent = GameObject.Find("Main").transform;
-        GameObject.Find("pivot").transform.position = temp.transform.position;
+        GameObject.Find("pivot").transform.position = nail.transform.position;
          GameObject.Find("tool1").transform.parent = GameObject.Find("pivot").transform;
         GameObject.Find("tool1").transform.localPosition = new Vector3(103, -166, 0);
         GameObject.Find("tool1").transform.parent = GameObject.Find("Main").transform;
@@ -439,6 +439,6 @@ public class Drag1 : MonoBehaviour
 
 
         // The build-step callback runs only after the hammer has been repositioned.
-        GameObject.Find("Main").GetComponent<s3_build>().co1(temp);
+        GameObject.Find("Main").GetComponent<s3_build>().hit_nail(nail);
     }
 }

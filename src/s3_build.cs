@@ -12,10 +12,10 @@ public class s3_build : MonoBehaviour {
    public static bool[] step2Nails = new bool[2];
    public static bool[] step3Nails = new bool[3];
    public static bool[] step4Nails = new bool[2];
-   bool next1;
+   bool step1Done;
    int step=1;
-   bool st=true;
-   bool st2;
+   bool firstToolDrag=true;
+   bool showHand6;
    public GameObject hand;
    /// <summary>
    /// Scene order in the build settings decides where next and back lead.
@@ -85,10 +85,10 @@ public class s3_build : MonoBehaviour {
    
    public void hammer_pos()
    {
-      // st2 is set only by glue_next, so hand6 is raised once, the first time the hammer comes
-      // back after gluing.
-      if(st2){
-	 st2=false;
+      // showHand6 is set only by glue_next, so hand6 is raised once, the first time the hammer
+      // comes back after gluing.
+      if(showHand6){
+	 showHand6=false;
       GameObject.Find("hand6").GetComponent<tk2dSprite>().SortingOrder = 20;
       }
       GameObject.Find("tool1").transform.localRotation = Quaternion.Euler( 0f, 0f, 77.3f );
@@ -99,8 +99,8 @@ public class s3_build : MonoBehaviour {
    {
       // One-time setup. Each hint hand is placed over its nail, nudged up by (+0.1, +0.7). hand is
       // activated first because GameObject.Find does not return inactive objects.
-      if(st){
-   st = false;
+      if(firstToolDrag){
+   firstToolDrag = false;
       hand.SetActive(true);
       for( int i=1; i<6; i++){
 	 GameObject.Find("hand"+i).transform.position = GameObject.Find("nail"+i).transform.position;   
@@ -141,7 +141,7 @@ public class s3_build : MonoBehaviour {
 	
    }
    
-   public void co1(GameObject nail)
+   public void hit_nail(GameObject nail)
    {
       hand.SetActive(false);
       // Played only when idle, so quick repeated hits do not restart the sound.
@@ -165,17 +165,17 @@ public class s3_build : MonoBehaviour {
       iTween.ScaleTo(nail, iTween.Hash("x",.6f,"y",.6f, "time", .1f, "easetype",iTween.EaseType.spring));
       yield return new WaitForSeconds(.2f);
       iTween.Stop(GameObject.Find("tool1"));
-      // next1 stays true only if all five step1Nails flags are false.
-      next1=true;
+      // step1Done stays true only if all five step1Nails flags are false.
+      step1Done=true;
       for(int i=0; i<5; i++)
       {
          if(step1Nails[i]){
-	    next1=false;
+	    step1Done=false;
 	 }
       }
       // Each branch also tests step, so only the current stage can advance: 1 to 2 (glue), 2 to 3,
       // 3 to 4, and 4 to 5 inside drill_func1.
-      if(next1 && step==1)
+      if(step1Done && step==1)
       {
 	 GameObject.Find("TaskParticle").GetComponent<ParticleSystem>().Play();
 	 GameObject.Find("TaskSound").GetComponent<AudioSource>().Play();
@@ -252,12 +252,12 @@ public class s3_build : MonoBehaviour {
    
    IEnumerator glue2()
    {
-      float parsh=.02f;
+      float alphaStep=.02f;
       // 100 steps of 0.04 s is about 4 s, matching the 4 s glue path in glue1. The alpha rises by
       // 0.02 a step, 2.0 in all, and RGB is forced to white each time.
       for(int i=0; i<100; i++)
       {     
-	 GameObject.Find("part7").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f, GameObject.Find("part7").GetComponent<tk2dSprite>().color.a+parsh);
+	 GameObject.Find("part7").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f, GameObject.Find("part7").GetComponent<tk2dSprite>().color.a+alphaStep);
 	 yield return new WaitForSeconds(.04f);
       }
    }
@@ -269,7 +269,7 @@ public class s3_build : MonoBehaviour {
       iTween.MoveTo(GameObject.Find("part9"), iTween.Hash("x",0f, "y",0f, "isLocal",true, "time", 1f, "delay", 1.7f, "easetype",iTween.EaseType.spring, "oncomplete", "hammer_pos", "oncompletetarget", this.gameObject));   	
       GameObject.Find("tool1").tag="hammer2";
       // Set before part9's oncomplete calls hammer_pos, which reads it.
-      st2=true;
+      showHand6=true;
    }
    
    public void pivot91()
@@ -281,15 +281,15 @@ public class s3_build : MonoBehaviour {
    }
    
    /// <summary>
-   /// Parenting dance that lands the hammer head on temp. pivot is detached from tool1 and moved to
-   /// temp, tool1 is placed at a fixed local offset (103, -166) from it, then tool1 returns to Main
-   /// and pivot becomes its child again. pivot must leave tool1 before tool1 can be made pivot's
+   /// Parenting dance that lands the hammer head on target. pivot is detached from tool1 and moved
+   /// to target, tool1 is placed at a fixed local offset (103, -166) from it, then tool1 returns to
+   /// Main and pivot becomes its child again. pivot must leave tool1 before tool1 can be made pivot's
    /// child.
    /// </summary>
-   void function_pos1(GameObject temp)
+   void place_hammer(GameObject target)
    {
       GameObject.Find("pivot").transform.parent = GameObject.Find("Main").transform;
-      GameObject.Find("pivot").transform.position = temp.transform.position;
+      GameObject.Find("pivot").transform.position = target.transform.position;
       GameObject.Find("tool1").transform.parent = GameObject.Find("pivot").transform;
       GameObject.Find("tool1").transform.localPosition = new Vector3(103f, -166f, 0f);
       GameObject.Find("tool1").transform.parent = GameObject.Find("Main").transform;
@@ -302,13 +302,13 @@ public class s3_build : MonoBehaviour {
    /// </summary>
    IEnumerator pivot911()
    {
-      function_pos1(GameObject.Find("pivot91"));
+      place_hammer(GameObject.Find("pivot91"));
       iTween.RotateTo(GameObject.Find("tool1"), iTween.Hash("z",8.5f, "time", .1f, "looptype",iTween.LoopType.pingPong, "easetype",iTween.EaseType.spring));
       yield return new WaitForSeconds(2f);
       iTween.Stop(GameObject.Find("tool1"));
       yield return new WaitForSeconds(.2f);
       GameObject.Find("tool1").transform.localRotation = Quaternion.Euler( 0f, 0f, 77.3f );
-      function_pos1(GameObject.Find("pivot92"));
+      place_hammer(GameObject.Find("pivot92"));
       if(!GameObject.Find("hammerS").GetComponent<AudioSource>().isPlaying){
       GameObject.Find("hammerS").GetComponent<AudioSource>().Play();
       }

@@ -10,7 +10,7 @@ public class s5_paint : MonoBehaviour {
 
 	bool st;
 	
-	bool my1;
+	bool tapsOn;
 	
 	int present_boat;
 
@@ -18,11 +18,11 @@ public class s5_paint : MonoBehaviour {
 	/// One flag per tap, indexed by tap number minus 1. A flag is set when its tap is used, so each
 	/// tap fades Boat2 only once per round. All flags are cleared after the reveal.
 	/// </summary>
-	bool[] b_p=new bool[4];
+	bool[] tapUsed=new bool[4];
 
 	// Use this for initialization
 	void Start () {
-		my1=false;
+		tapsOn=false;
 		disable_enable_taps();
 		
 		iTween.MoveTo(GameObject.Find("cloud1"),iTween.Hash(
@@ -85,7 +85,7 @@ public class s5_paint : MonoBehaviour {
 	}
 
 	void nowPaint(){
-		my1=true;
+		tapsOn=true;
 		disable_enable_taps();
 		
 
@@ -108,10 +108,10 @@ public class s5_paint : MonoBehaviour {
 	}
 
 	void disable_enable_taps(){
-		GameObject.Find("tap1").GetComponent<tk2dButton>().enabled=my1;
-		GameObject.Find("tap2").GetComponent<tk2dButton>().enabled=my1;
-		GameObject.Find("tap3").GetComponent<tk2dButton>().enabled=my1;
-		GameObject.Find("tap4").GetComponent<tk2dButton>().enabled=my1;
+		GameObject.Find("tap1").GetComponent<tk2dButton>().enabled=tapsOn;
+		GameObject.Find("tap2").GetComponent<tk2dButton>().enabled=tapsOn;
+		GameObject.Find("tap3").GetComponent<tk2dButton>().enabled=tapsOn;
+		GameObject.Find("tap4").GetComponent<tk2dButton>().enabled=tapsOn;
 	}
 
 	void tap(int i){
@@ -142,13 +142,13 @@ public class s5_paint : MonoBehaviour {
 			}
 		}
 
-		if(!b_p[i-1]){
+		if(!tapUsed[i-1]){
 			iTween.Pause(GameObject.Find("tap"+i));
 			iTween.RotateTo(GameObject.Find("tap"+i),iTween.Hash(
 				"z",480f,"time",1f,"easetype",iTween.EaseType.linear			
 				));
 			
-			b_p[i-1]=true;
+			tapUsed[i-1]=true;
 		
 			GameObject.Find("p"+i).GetComponent<ParticleSystem>().Play();
 			
@@ -211,7 +211,7 @@ public class s5_paint : MonoBehaviour {
 
 			GameObject.Find("Boat2").GetComponent<tk2dSprite>().color=new Color(1,1,1,1f);
 
-			my1=false;
+			tapsOn=false;
 			disable_enable_taps();
 
 			iTween.MoveTo(GameObject.Find("next"),iTween.Hash(
@@ -229,10 +229,10 @@ public class s5_paint : MonoBehaviour {
 			GameObject.Find("paint").GetComponent<tk2dButton>().enabled=true;
 
 			// Reset so the next colour round can use all four taps again.
-			b_p[0]=false;
-			b_p[1]=false;
-			b_p[2]=false;
-			b_p[3]=false;
+			tapUsed[0]=false;
+			tapUsed[1]=false;
+			tapUsed[2]=false;
+			tapUsed[3]=false;
 		}
 	}
 	

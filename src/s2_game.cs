@@ -3,10 +3,10 @@ using System.Collections;
 
 public class s2_game : MonoBehaviour {
 
-	GameObject temp;
+	GameObject item;
 	float al = 0.2f;
 	float posx;
-	int r1;
+	int spriteNo;
 
 	void Start () {
 		GameObject.Find ("TaskP").GetComponent<Renderer> ().sortingOrder = 14;
@@ -27,13 +27,13 @@ public class s2_game : MonoBehaviour {
 		// unique name for the release loop.
 		for (var i = 1; i < 20; ++i) {
 			posx = Random.Range (-2.5f, 2.5f);
-			// The int upper bound is exclusive, so r1 runs 1 to 7.
-			r1 = Random.Range (1, 8);
+			// The int upper bound is exclusive, so spriteNo runs 1 to 7.
+			spriteNo = Random.Range (1, 8);
 
-			temp = Instantiate (GameObject.Find ("i1"), new Vector3 (posx, 4.5f, 0f), Quaternion.identity) as GameObject;
-			temp.name = "i" + (i + 1);
-			temp.GetComponent<tk2dSprite> ().SetSprite (temp.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("i (" + r1 + ")"));
-			temp.transform.parent = GameObject.Find ("Items").transform;
+			item = Instantiate (GameObject.Find ("i1"), new Vector3 (posx, 4.5f, 0f), Quaternion.identity) as GameObject;
+			item.name = "i" + (i + 1);
+			item.GetComponent<tk2dSprite> ().SetSprite (item.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("i (" + spriteNo + ")"));
+			item.transform.parent = GameObject.Find ("Items").transform;
 		}
 
 		for (var i = 1; i < 21; ++i) {

@@ -16,7 +16,7 @@ public class Drag1 : MonoBehaviour
     /// <summary>
     /// Zero until the first press; after that the home position is never recaptured.
     /// </summary>
-    int flag;
+    int homeSaved;
     int first, count;
     int EndSoap;
     int EndShower;
@@ -47,10 +47,10 @@ public class Drag1 : MonoBehaviour
 
         // The home position is stored only on the first press, so every later release snaps back
         // to where the object started.
-        if (flag == 0)
+        if (homeSaved == 0)
         {
             myPosition = transform.position;
-            flag = 1;
+            homeSaved = 1;
         }
         if (gameObject.transform.name == "brush")
         {

@@ -17,14 +17,14 @@ public class s0_main : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("cloud"), iTween.Hash ("x", 3f, "time", 4f,  "looptype",iTween.LoopType.pingPong,"easetype", iTween.EaseType.linear));
 
 
-		StartCoroutine( st1 ());
+		StartCoroutine( menuIn ());
 	
 				Screen.fullScreen = false;
 	}
 		/// <summary>
 		/// Items arrive in turn: the title after 1 s, play after 2 s and rate after 2.5 s.
 		/// </summary>
-		IEnumerator st1()
+		IEnumerator menuIn()
 		{
 
 				yield return new WaitForSeconds (1f);

@@ -23,7 +23,7 @@ public class s1_cut : MonoBehaviour {
 		GameObject.Find ("cutter").transform.position = new Vector3 (-3f, 0f, 0f);
 	}
 
-	IEnumerator st1(){ 
+	IEnumerator menuIn(){ 
 		yield return new WaitForSeconds (1f);
 		iTween.MoveTo(GameObject.Find("title"), iTween.Hash ("x", -2.669262f, "time", 1f, "easetype", iTween.EaseType.easeOutBounce));
 		yield return new WaitForSeconds (1f);

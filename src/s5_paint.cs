@@ -43,7 +43,7 @@ public class s5_paint : MonoBehaviour {
 
 	/// <summary>
 	/// The sequence is: rotate part1, then top(), then nowPaint(). The paint button stays disabled
-	/// until sprite_transform1 finishes the reveal, so a new colour cannot start mid-round. Values
+	/// until reveal_boat finishes the reveal, so a new colour cannot start mid-round. Values
 	/// outside 1..4 are still stored but leave Boat1 unchanged.
 	/// </summary>
 	void boat(int i){
@@ -152,7 +152,7 @@ public class s5_paint : MonoBehaviour {
 		
 			GameObject.Find("p"+i).GetComponent<ParticleSystem>().Play();
 			
-			StartCoroutine(sprite_transform1());
+			StartCoroutine(reveal_boat());
 
 		}
 	}
@@ -179,7 +179,7 @@ public class s5_paint : MonoBehaviour {
 	/// tap brings it to about 0. After three taps it is still 0.25, so the reveal below runs only
 	/// after all four.
 	/// </summary>
-	IEnumerator sprite_transform1(){
+	IEnumerator reveal_boat(){
 		
 		for(int i=0; i<100; i++){
 			if(GameObject.Find("Boat2").GetComponent<tk2dSprite>().color.a>0){
